@@ -20,9 +20,8 @@ namespace SampleECR
             if (owner != null) 
                 this.keyPrefix = owner.Name + "-";
             frm = owner;
-            RegistryKey regKey = Registry.CurrentUser;
             // Opens the key, or creates it on first run.
-            this.subKey = regKey.CreateSubKey(Settings.SubKeyPath);
+            this.subKey = Registry.CurrentUser.CreateSubKey(Settings.SubKeyPath);
             this.GetDefaultValues();
         }
 
