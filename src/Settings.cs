@@ -108,32 +108,32 @@ namespace SampleECR
             // Check the registry for default values.
             if (this.subKey != null)
             {
-                bool texthandler = false;
+                bool addChangeHandlers = false;
                 if (ctrl is TextBox)
                 {
                     TextBox tb = (TextBox)ctrl;
                     tb.Text = (string)this.subKey.GetValue(this.keyPrefix + tb.Name, tb.Text);
-                    texthandler = true;
+                    addChangeHandlers = true;
                 }
                 else if (ctrl is ComboBox)
                 {
                     ComboBox cb = (ComboBox)ctrl;
                     cb.Text = (string)this.subKey.GetValue(this.keyPrefix + cb.Name, cb.Text);
-                    texthandler = true;
+                    addChangeHandlers = true;
                 }
                 else if (ctrl is CheckBox)
                 {
                     CheckBox cb = (CheckBox)ctrl;
                     int val = (int)this.subKey.GetValue(this.keyPrefix + cb.Name, cb.Checked ? 1 : 0);
                     cb.Checked = val != 0;
-                    texthandler = true;
+                    addChangeHandlers = true;
                 }
                 else if (ctrl is RadioButton)
                 {
                     RadioButton rb = (RadioButton)ctrl;
                     int val = (int)this.subKey.GetValue(this.keyPrefix + rb.Name, rb.Checked ? 1 : 0);
                     rb.Checked = val != 0;
-                    texthandler = true;
+                    addChangeHandlers = true;
                 }
                 else 
                     if (ctrl.Controls != null)
@@ -148,27 +148,27 @@ namespace SampleECR
                     }
 
                 // Add an event handler for the control that will fire for each change.
-                if (texthandler)
+                if (addChangeHandlers)
                 {
-                    var t = ctrl.GetType().GetEvent("TextChanged",
+                    var changeEvent = ctrl.GetType().GetEvent("TextChanged",
                         System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-                    if (t != null)
+                    if (changeEvent != null)
                     {
-                        t.AddEventHandler(ctrl, new EventHandler(this.StateChangeHandler));
+                        changeEvent.AddEventHandler(ctrl, new EventHandler(this.StateChangeHandler));
                     }
 
-                    t = ctrl.GetType().GetEvent("CheckedChanged",
+                    changeEvent = ctrl.GetType().GetEvent("CheckedChanged",
                         System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-                    if (t != null)
+                    if (changeEvent != null)
                     {
-                        t.AddEventHandler(ctrl, new EventHandler(this.StateChangeHandler));
+                        changeEvent.AddEventHandler(ctrl, new EventHandler(this.StateChangeHandler));
                     }
 
-                    t = ctrl.GetType().GetEvent("ValueChanged",
+                    changeEvent = ctrl.GetType().GetEvent("ValueChanged",
                         System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
-                    if (t != null)
+                    if (changeEvent != null)
                     {
-                        t.AddEventHandler(ctrl, new EventHandler(this.StateChangeHandler));
+                        changeEvent.AddEventHandler(ctrl, new EventHandler(this.StateChangeHandler));
                     }
                 }
 
